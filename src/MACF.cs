@@ -178,8 +178,8 @@ namespace MACFEntity
         /// <returns></returns>
         public EProject ToEProject()
         {
-            // Builds the project from the header fields first; scene conversion only inspects each
-            // scene's background container.
+            // Builds the project from the header fields first, then one scene per scene, whose
+            // background comes from the background object of the scene's first container.
             EProject project = new EProject();
 
             project.Copyright = Copyright;
@@ -211,10 +211,14 @@ namespace MACFEntity
                     if(containerIndex == 0)
                     {
                         Objects objects=container.Objects.OfType<Objects>().FirstOrDefault( o => o.ObjectsType == ObjectsType.Background );
-
+                        if(objects != null)
+                        {
+                            eSence.ImagePath = objects.Resource.ResourcePath;
+                            eSence.Size = objects.DefaultSize;
+                        }
                     }
                 }
-
+                project.Sences.Add( eSence );
             }
 
             return project;
