@@ -70,20 +70,27 @@ namespace GlobalPublic
     }
 
     /// <summary>
-    /// A key frame of a material: where, how large and how opaque it is from StartTime for
-    /// Duration milliseconds; a tweened one carries its TweenAnimation.
+    /// Where a material stands and how large it is at a frame.
     /// </summary>
-    public class EKeyFrame
+    public abstract class EFrame
     {
-        public int StartTime { get; set; }
-        public int Duration { get; set; }
-        public int Opacity { get; set; }
         public int X { get; set; }
         public int Y { get; set; }
         public int Width { get; set; }
         public int Height { get; set; }
         public Point Location { get { return new Point( X, Y ); } }
         public Size Size { get { return new Size( Width, Height ); } }
+    }
+
+    /// <summary>
+    /// A key frame of a material: where, how large and how opaque it is from StartTime for
+    /// Duration milliseconds; a tweened one carries its TweenAnimation.
+    /// </summary>
+    public class EKeyFrame : EFrame
+    {
+        public int StartTime { get; set; }
+        public int Duration { get; set; }
+        public int Opacity { get; set; }
         /// <summary>
         /// Null for a plain key frame.
         /// </summary>
@@ -104,15 +111,9 @@ namespace GlobalPublic
     /// <summary>
     /// A point of a tween: where and how large the material is at TimePoint milliseconds.
     /// </summary>
-    public class ETweenFrame
+    public class ETweenFrame : EFrame
     {
         public int TimePoint { get; set; }
-        public int X { get; set; }
-        public int Y { get; set; }
-        public int Width { get; set; }
-        public int Height { get; set; }
-        public Point Location { get { return new Point( X, Y ); } }
-        public Size Size { get { return new Size( Width, Height ); } }
     }
 
     /// <summary>
