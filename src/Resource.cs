@@ -54,9 +54,12 @@ namespace MACFEntity
             }
             try
             {
-                // Enum.Parse is case-sensitive, hence the upper-casing: "a.png" gives PNG. An
+                // Enum.Parse is case-sensitive, hence the upper-casing: "a.png" gives PNG. The usual
+                // short forms stand for their names: "a.wav" gives WAVE, "a.mid" MIDI, "a.jpeg" JPG. An
                 // extension with no matching name makes Parse throw and yields UNKNOW.
-                return (EnumResourceType)Enum.Parse(typeof(EnumResourceType), Path.GetExtension(resourcePath).Replace(".","").ToUpper());
+                string extension = Path.GetExtension(resourcePath).Replace(".","").ToUpperInvariant();
+                extension = extension == "WAV" ? "WAVE" : extension == "MID" ? "MIDI" : extension == "JPEG" ? "JPG" : extension;
+                return (EnumResourceType)Enum.Parse(typeof(EnumResourceType), extension);
             }
             catch {
                 return EnumResourceType.UNKNOW;
@@ -78,12 +81,12 @@ namespace MACFEntity
         /// <summary>
         /// 资源长度
         /// </summary>
-        public uint ResourceLength { get { return Convert.ToUInt32(ResourceData.Length); } }
+        public uint ResourceLength { get { return Convert.ToUInt32(ResourceData?.Length ?? 0); } }
 
         /// <summary>
         /// 当前资源文件摘要
         /// </summary>
-        public byte[] ResourceHashData { get { return MD5.Create().ComputeHash(ResourceData); } }
+        public byte[] ResourceHashData { get { byte[] resourceData = ResourceData; return resourceData == null ? null : MD5.HashData(resourceData); } }
 
         /// <summary>
         /// 当前资源数据

@@ -123,6 +123,7 @@ namespace MACFEntity.Tests
         {
             Assert.Equal( Resource.EnumResourceType.PNG, new Resource() { ResourcePath = "a.PNG" }.ResourceType );
             Assert.Equal( Resource.EnumResourceType.MP3, new Resource() { ResourcePath = "a.mp3" }.ResourceType );
+            Assert.Equal( new[] { Resource.EnumResourceType.WAVE, Resource.EnumResourceType.MIDI, Resource.EnumResourceType.JPG }, new[] { "a.wav", "a.mid", "a.jpeg" }.Select( p => new Resource() { ResourcePath = p }.ResourceType ) );
             Assert.Equal( Resource.EnumResourceType.UNKNOW, new Resource() { ResourcePath = "a.txt" }.ResourceType );
             Assert.Equal( Resource.EnumResourceType.UNKNOW, new Resource().ResourceType );
 
@@ -141,7 +142,10 @@ namespace MACFEntity.Tests
             {
                 File.Delete( path );
             }
-            Assert.Null( new Resource() { ResourcePath = path }.ResourceData );
+            Resource missing = new Resource() { ResourcePath = path };
+            Assert.Null( missing.ResourceData );
+            Assert.Equal( 0u, missing.ResourceLength );
+            Assert.Null( missing.ResourceHashData );
         }
     }
 }
