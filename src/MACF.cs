@@ -72,8 +72,7 @@ namespace MACFEntity
         {
             // Copies the project's header fields, then rebuilds every scene as containers in the
             // order below.
-            Macf m;
-            m = new Macf();
+            Macf m = new Macf();
 
             #region 获取工程相关数据
             m.Copyright = project.Copyright;
