@@ -12,7 +12,7 @@ namespace MACFEntity
             /// All is the default; the start and end coordinates only matter for a gradual fade.
             /// </summary>
             All,   //整体渐变
-            Gradual,  //部分部分
+            Gradual,  //部分渐变
         }
         /// <summary>
         /// 透明类型
